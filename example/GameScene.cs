@@ -88,9 +88,10 @@ public class GameScene
 		return scene;
 	}
 
-	public UIStoreItem Item(string name, ItemCosts.ITEM item)
+	// A store entry by its object's name: the item for real_keys entries, the entry's name for the others.
+	public UIStoreItem Item(string objectName)
 	{
-		return System.Array.Find(store.items, delegate(UIStoreItem entry) { return entry.name == name && (name != "real_keys" || entry.item == item); });
+		return System.Array.Find(store.items, delegate(UIStoreItem entry) { return entry.gameObject.name == objectName; });
 	}
 
 	UIStoreItem StoreItem(string name, ItemCosts.ITEM item, GameObject grid)

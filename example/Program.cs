@@ -44,10 +44,10 @@ public static class Program
 		GlobalData.ui.SetState(UI.STATE.STORE);
 		Step("Store");
 
-		scene.Item("coins_upgrade_shot", ItemCosts.ITEM.HEADSTART).ButtonBuyClicked();
+		scene.Item("coins_upgrade_shot").ButtonBuyClicked();
 		Step("Buy the flying shot upgrade");
 
-		scene.Item("coins_item_headstart", ItemCosts.ITEM.HEADSTART).ButtonBuyClicked();
+		scene.Item("coins_item_headstart").ButtonBuyClicked();
 		Step("Buy a headstart");
 
 		GlobalData.ui.SetState(UI.STATE.HOME);
