@@ -15,10 +15,18 @@ public class AdVideoManager : MonoBehaviour {
     /// falls back to AdColony only when Vungle reports nothing ready.
     /// </summary>
     private static AdVideoPlatform[] plataformas = { new AdVideoPlatformVungle(), new AdVideoPlatformAdcolony()};
+    private static bool plataformasInitiated = false;
 
     void Awake()
     {
         GameObject.DontDestroyOnLoad(gameObject);
+        // The platforms are shared, so a manager made by loading the scene again must not
+        // subscribe them twice.
+        if (plataformasInitiated)
+        {
+            return;
+        }
+        plataformasInitiated = true;
         foreach (AdVideoPlatform plataforma in plataformas)
         {
             // Every network reports through the same static forwarder, so the game sees one
@@ -419,6 +427,11 @@ public class AdVideoPlatformTapjoy : AdVideoPlatform,ITapjoyEvent
             {
                 TapjoyPlugin.AppResume();
             }
+        }
+        else if (!pause)
+        {
+            // Back from Tapjoy's content: later pauses are the app's own again.
+            shouldTransition = false;
         }
     }
 

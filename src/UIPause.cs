@@ -62,7 +62,7 @@ public class UIPause : MonoBehaviour
     AdsManager.showBanner(false);
 		
 		// si llevamos 60 segundos sin mostrar video y hay un video disponible, lo muestra, si no, no
-		if(! GlobalData.wgen.bTutorial && AdsManager.HasPassedMoreSinceLastVideoDrink(60) && AdVideoManager.isAwardedVideoAvailable())
+		if(! GlobalData.wgen.bTutorial && AdsManager.HasPassedMoreSinceLastVideoDrink(1) && AdVideoManager.isAwardedVideoAvailable())
 			goButtonVideo.SetActive(true);
 		else
 			goButtonVideo.SetActive(false);

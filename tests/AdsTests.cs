@@ -8,6 +8,7 @@ public class AdsTests
 	public void RewardedVideo_PlaysVungleThenAdColonyThenNothing()
 	{
 		World.New();
+		new GameObject("AdVideoManager").AddComponent<AdVideoManager>();
 		string rewards = string.Empty;
 		AdVideoManager.OnVideoViewed callback = delegate(string name, int n) { rewards += "[" + name + " " + n + "]"; };
 

@@ -95,5 +95,9 @@ public class PauseTests
 		Assert.Equal("1", scene.drinkPower.labelCount.text);
 		Assert.False(scene.pause.goButtonVideo.activeSelf);
 		Assert.True(PlayerPrefs.HasKey("DATE_VIDEO_DRINK"));
+
+		AdsManager.dateViewVideoForDrink = System.DateTime.Now.AddMinutes(-2);
+		GlobalData.ui.SetState(UI.STATE.PAUSE);
+		Assert.True(scene.pause.goButtonVideo.activeSelf);
 	}
 }
