@@ -182,7 +182,7 @@ public class UIStoreItem : MonoBehaviour
 			
 			
       if (spriteProgress != null)
-        spriteProgress.fillAmount = (float)(GlobalData.levelPowerShot) / 5.0f;
+        spriteProgress.fillAmount = GlobalData.levelPowerShot / 5.0f;
 			
       // Storing the next level here is what ButtonBuyClicked sends to the store, so Fill must run
       // before a click.
@@ -221,7 +221,7 @@ public class UIStoreItem : MonoBehaviour
 			
 			
       if (spriteProgress != null)
-        spriteProgress.fillAmount = (float)(GlobalData.levelJump) / 5.0f;
+        spriteProgress.fillAmount = GlobalData.levelJump / 5.0f;
 			
       item = nextLevel;
       if (nextLevel != ItemCosts.ITEM.HEADSTART)
@@ -258,7 +258,7 @@ public class UIStoreItem : MonoBehaviour
 			
 			
       if (spriteProgress != null)
-        spriteProgress.fillAmount = (float)(GlobalData.levelMagnet) / 5.0f;
+        spriteProgress.fillAmount = GlobalData.levelMagnet / 5.0f;
 			
       item = nextLevel;
       if (nextLevel != ItemCosts.ITEM.HEADSTART)
@@ -295,7 +295,7 @@ public class UIStoreItem : MonoBehaviour
 			
 			
       if (spriteProgress != null)
-        spriteProgress.fillAmount = (float)(GlobalData.levelX2Score) / 5.0f;
+        spriteProgress.fillAmount = GlobalData.levelX2Score / 5.0f;
 			
       item = nextLevel;
       if (nextLevel != ItemCosts.ITEM.HEADSTART)
@@ -332,7 +332,7 @@ public class UIStoreItem : MonoBehaviour
 			
 			
       if (spriteProgress != null)
-        spriteProgress.fillAmount = (float)(GlobalData.levelX2Coins) / 5.0f;
+        spriteProgress.fillAmount = GlobalData.levelX2Coins / 5.0f;
 			
       item = nextLevel;
       if (nextLevel != ItemCosts.ITEM.HEADSTART)
